@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Asset listing every hero's data asset.
+/// </summary>
+[CreateAssetMenuAttribute(fileName = "ConfigHeroesData", menuName = "Game/Configuration/Config Heroes Data")]
+public class ConfigHeroesData : ScriptableObject
+{
+    public HeroUnitData[] heroes; 
+}
