@@ -177,30 +177,29 @@ public class DebugGameplayCommand : AbstractCommanderHolder
     }
 
     /// <summary>
-    /// Each group is clamped to 0 up to its own max, so one level value suits every tech. Base
-    /// techs use generalArmyMaxUpgrade and army techs use generalBaseMaxUpgrade, as written.
+    /// Each group is clamped to 0 up to its own max, so one level value suits every tech.
     /// </summary>
     public void CMD_AllHeroHabilities(int level)
     {
         //Base techs
-        PlayerPrefsController.GeneralTechBase_TowerDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_CatapultDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_WallHp = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_ArchersDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_ArchersRange = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_IncomeColony = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_IncomeKill = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
-        PlayerPrefsController.GeneralTechBase_ExperienceKill = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_TowerDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_CatapultDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_WallHp = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_ArchersDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_ArchersRange = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_IncomeColony = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_IncomeKill = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechBase_ExperienceKill = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
 
         //Army techs
-        PlayerPrefsController.GeneralTechArmy_MeleeDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_RangedDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_SiegeDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_SiegeHealth = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_SpawnCooldown = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_HeroHealth = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_HeroDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
-        PlayerPrefsController.GeneralTechArmy_MercenaryCost = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalBaseMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_MeleeDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_RangedDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_SiegeDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_SiegeHealth = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_SpawnCooldown = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_HeroHealth = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_HeroDamage = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
+        PlayerPrefsController.GeneralTechArmy_MercenaryCost = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalArmyMaxUpgrade);
 
         //Power techs
         PlayerPrefsController.GeneralTechPowers_WarCry = UnityEngine.Mathf.Clamp(level, 0, ConfigPrefsController.generalPowerMaxUpgrade);

@@ -44,12 +44,13 @@ public class StationEngineRemoteConfigRetriever : AbstractStationEngineComponent
 		
 		FirebaseRemoteConfig.SetDefaults(defaultRemoteValues);
 
+			// Looked up before the fetch, since its continuation may run at once on another thread.
+			stationEngineFirebase = StationInjector.the.InjectInstance<StationEngineFirebase>();
 
 			// Developer mode uses a zero cache expiration, so every fetch goes to the server;
 			// otherwise a fetched result is reused for six hours.
 			FirebaseRemoteConfig.FetchAsync(settings.IsDeveloperMode ? new TimeSpan(0) : timeSpan)
 			.ContinueWith(ContinueFirebaseRemote);
-			stationEngineFirebase = StationInjector.the.InjectInstance<StationEngineFirebase>();
 		}else {
 			TryLogDebugInfo ("No google play services found, firebase remote config will not be inited");
 			status = ComponentStatus.ERROR;

@@ -1,0 +1,5 @@
+public enum ComponentStatus {
+	INITIALIZING,
+	INITIALIZED,
+	ERROR
+}
