@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -22,12 +25,30 @@ public abstract class SceneTest : IDisposable
         foreach (GameObject gameObject in SceneManager.GetActiveScene().GetRootGameObjects())
             UnityEngine.Object.Destroy(gameObject);
         PlayerPrefs.DeleteAll();
-        foreach (Type type in new[] { typeof(PlayerPrefsController), typeof(ConfigPrefsController), typeof(StationEventHandler), typeof(StationInjector) })
-            type.TypeInitializer.Invoke(null, null);
+        foreach (KeyValuePair<FieldInfo, object> field in launchState)
+            field.Key.SetValue(null, Fresh(field.Value));
 
         Console.SetOut(console);
         Console.SetError(console);
         GameScene.Start();
+    }
+
+    /// <summary>
+    /// The game's static state as at launch, taken before any test changes it.
+    /// </summary>
+    private static readonly Dictionary<FieldInfo, object> launchState = new[] { typeof(PlayerPrefsController), typeof(ConfigPrefsController), typeof(StationEventHandler), typeof(StationInjector) }
+        .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(field => !field.IsLiteral && !field.IsInitOnly)
+        .ToDictionary(field => field, field => Fresh(field.GetValue(null)));
+
+    /// <summary>
+    /// A copy of an array; a new, empty signal, list or injector; the value itself otherwise.
+    /// </summary>
+    private static object Fresh(object value)
+    {
+        if (value is Array array)
+            return array.Clone();
+        return value == null || value is string || value is ValueType ? value : Activator.CreateInstance(value.GetType());
     }
 
     public void Dispose()
