@@ -53,7 +53,8 @@ public class DebugCommanderBehaviour : MonoBehaviour
             {
                 method.Invoke(holder, arguments);
             }
-            catch (TargetInvocationException e)
+            // Running out of memory is not survived: it ends the program, as it ends the engine.
+            catch (TargetInvocationException e) when (!(e.InnerException is OutOfMemoryException))
             {
                 Debug.LogException(e.InnerException);
             }
