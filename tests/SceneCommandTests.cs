@@ -110,6 +110,7 @@ public class SceneCommandTests : SceneTest
         Assert.InRange(PlayerPrefsController.WallLvl, 0, 173);
         Assert.Equal(PlayerPrefsController.WallLvl, PlayerPrefs.GetInt("wallLvl"));
         Assert.Equal(1, upgrades);
+        Assert.Equal(PlayerPrefsController.playerMoney >= BalancePrefsController.price_Walls[PlayerPrefsController.WallLvl], Inject<UIController>().exclamationUnits.activeSelf);
         // Without archers step 5 stays, with its glow lit.
         Assert.Equal(5, tutorial.GetActualIndex());
         Assert.True(tutorial.glows[2].activeSelf);
@@ -149,9 +150,9 @@ public class SceneCommandTests : SceneTest
         Type("SetOfferWavesCount 3");
         Assert.Equal(3, PlayerPrefs.GetInt("offerWave"));
 
-        Type("ResetScene");
+        OfferController newOffer = new GameObject("NewOfferController").AddComponent<OfferController>();
         Type("ForceOffer");
-        Assert.Equal(ConfigPrefsController.offerDuration, Inject<OfferController>().timeLeft);
+        Assert.Equal(ConfigPrefsController.offerDuration, newOffer.timeLeft);
         Assert.Contains(SceneManager.GetActiveScene().GetRootGameObjects(), g => g.name == "CanvasOffer(Clone)");
     }
 }
