@@ -50,7 +50,8 @@ public class StationEngineRemoteConfigRetriever : AbstractStationEngineComponent
 			// Developer mode uses a zero cache expiration, so every fetch goes to the server;
 			// otherwise a fetched result is reused for six hours.
 			FirebaseRemoteConfig.FetchAsync(settings.IsDeveloperMode ? new TimeSpan(0) : timeSpan)
-			.ContinueWith(ContinueFirebaseRemote);
+			.ContinueWith(ContinueFirebaseRemote)
+			.ContinueWith(FailFirebaseRemote, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
 		}else {
 			TryLogDebugInfo ("No google play services found, firebase remote config will not be inited");
 			status = ComponentStatus.ERROR;
@@ -157,6 +158,13 @@ public class StationEngineRemoteConfigRetriever : AbstractStationEngineComponent
 
 			}
 		}
+	}
+
+	// An exception while the fetched values are applied ends initialization in error.
+	void FailFirebaseRemote(System.Threading.Tasks.Task continueTask)
+	{
+		TryLogDebugError ("FIREBASE REMOTE CONFIG - Applying the fetched values failed: " + continueTask.Exception.InnerException.Message);
+		status = ComponentStatus.ERROR;
 	}
 
 	void SetRemoteValues(){
