@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Asset listing every hero's data asset.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "ConfigHeroesData", menuName = "Game/Configuration/Config Heroes Data")]
+[CreateAssetMenu(fileName = "ConfigHeroesData", menuName = "Game/Configuration/Config Heroes Data")]
 public class ConfigHeroesData : ScriptableObject
 {
     public HeroUnitData[] heroes; 

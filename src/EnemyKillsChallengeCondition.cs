@@ -6,7 +6,7 @@ using static StationEventHandler;
 /// Kill goal scaled from the current challenge wave's barbarian count; with 20 units and multiplier
 /// 5 it needs 100 kills.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "KillEnemies", menuName = "Game/MissionConditions/KillEnemies")]
+[CreateAssetMenu(fileName = "KillEnemies", menuName = "Game/MissionConditions/KillEnemies")]
 public class EnemyKillsChallengeCondition : AbstractChallengeCondition
 {
     public int valueNeeded = 1;

@@ -6,7 +6,7 @@ using static StationEventHandler;
 /// Goal of valueNeeded elephant kills, offered only after enough dailies and close to an elephant
 /// wave.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "KillElephant", menuName = "Game/MissionConditions/KillElephant")]
+[CreateAssetMenu(fileName = "KillElephant", menuName = "Game/MissionConditions/KillElephant")]
 public class KillElephantChallengeCondition : AbstractChallengeCondition
 {
     public int valueNeeded = 1;

@@ -6,7 +6,7 @@ using I2.Loc;
 /// Money goal built from the current wave's barbarian income times multiplier; progress is saved as
 /// a float.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "MoneyGained", menuName = "Game/MissionConditions/MoneyGained")]
+[CreateAssetMenu(fileName = "MoneyGained", menuName = "Game/MissionConditions/MoneyGained")]
 public class MoneyGainedChallengeCondition : AbstractChallengeCondition
 {
     public float valueNeeded = 1;

@@ -6,7 +6,7 @@ using I2.Loc;
 /// <summary>
 /// Counts colony upgrades; offered only while fewer than maxCitiesPossible cities are conquered.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "UpgradeColonies", menuName = "Game/MissionConditions/UpgradeColonies")]
+[CreateAssetMenu(fileName = "UpgradeColonies", menuName = "Game/MissionConditions/UpgradeColonies")]
 public class UpgradeColonyChallengeCondition : AbstractChallengeCondition
 {
     public int valueNeeded = 5;

@@ -6,7 +6,7 @@ using I2.Loc;
 /// <summary>
 /// Counts wall-archer upgrades; offered only at wall levels 5 to 50 inclusive by default.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "UpgradeWallArcher", menuName = "Game/MissionConditions/UpgradeWallArcher")]
+[CreateAssetMenu(fileName = "UpgradeWallArcher", menuName = "Game/MissionConditions/UpgradeWallArcher")]
 public class UpgradeWallArcherChallengeCondition : AbstractChallengeCondition
 {
     public int valueNeeded = 1;

@@ -6,7 +6,7 @@ using I2.Loc;
 /// <summary>
 /// Counts wall upgrades; offered only at wall levels 10 to 70 inclusive by default.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "UpgradeWall", menuName = "Game/MissionConditions/UpgradeWall")]
+[CreateAssetMenu(fileName = "UpgradeWall", menuName = "Game/MissionConditions/UpgradeWall")]
 public class UpgradeWallChallengeCondition : AbstractChallengeCondition
 {
     public int valueNeeded = 2;

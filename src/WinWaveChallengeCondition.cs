@@ -5,7 +5,7 @@ using I2.Loc;
 /// <summary>
 /// Counts won waves, valueNeeded of them; always allowed to be set.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "WinWaves", menuName = "Game/MissionConditions/WinWaves")]
+[CreateAssetMenu(fileName = "WinWaves", menuName = "Game/MissionConditions/WinWaves")]
 public class WinWaveChallengeCondition : AbstractChallengeCondition
 {
     public int valueNeeded = 5;
