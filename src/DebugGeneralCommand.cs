@@ -63,7 +63,7 @@ public class DebugGeneralCommand : AbstractCommanderHolder
             PlayerPrefsController.playerMoney -= BalancePrefsController.price_Walls[PlayerPrefsController.WallLvl];
 
 
-            PlayerPrefsController.WallLvl = Random.Range(0, 174);
+            PlayerPrefsController.WallLvl = Random.Range(0, BalancePrefsController.price_Walls.Length);
 
             upgradeController.SetInitialStructure(false);
             uiController.UpdateUIUpgrade();
