@@ -24,7 +24,6 @@ public class GameTips : ScriptableObject
 
     public string TranslateTitle()
     {
-        string tipTitle = ScriptLocalization.Get(tipTitleTranslation).ToUpper();
-        return tipTitle;
+        return ScriptLocalization.Get(tipTitleTranslation).ToUpper();
     }
 }
