@@ -37,7 +37,8 @@ public class GameplayCommandTests : SceneTest
         Type("SetWave 7");
         Type("IncrementWave");
         Assert.Equal(8, PlayerPrefsController.playerWave);
-        Assert.EndsWith("TopBarWave: Wave 8", console.ToString().Trim());
+        // The remote config fetch may log on another thread at any time, so the last top bar line is read.
+        Assert.Equal("TopBarWave: Wave 8", console.ToString().Split('\n').Select(line => line.Trim()).Last(line => line.StartsWith("TopBarWave")));
     }
 
     [Fact]
